@@ -1,7 +1,6 @@
 using GALREVAN.Framework.Common;
 using System;
 using System.Collections.Generic;
-using GALREVAN.Framework.Common.Utils;
 using GALREVAN.Framework.Common.ACL;
 
 namespace GALREVAN.SearchService.Client

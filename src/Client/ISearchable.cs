@@ -1,0 +1,6 @@
+namespace GALREVAN.SearchService.Client
+{
+    public interface ISearchable
+    {
+    }
+}
