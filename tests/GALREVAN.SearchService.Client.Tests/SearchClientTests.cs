@@ -5,14 +5,13 @@ using System.Threading.Tasks;
 using GALREVAN.Framework.ApiUtils.Responses;
 using GALREVAN.Framework.Common;
 using GALREVAN.SearchService.Apis.Models;
+using GALREVAN.SearchService.Client.Example;
 using Microsoft.AspNetCore.Mvc.Testing;
-using Microsoft.Extensions.Configuration;
-using Microsoft.Extensions.DependencyInjection;
 using Xunit;
 
 namespace GALREVAN.SearchService.Client.Tests
 {
-    // Starts the Search Service stand-in on a free loopback port and builds the client as a calling service does.
+    // Starts the Search Service stand-in on a free loopback port, and sets up the client as the example does.
     public class SearchServiceFixture : IDisposable
     {
         private readonly WebApplicationFactory<Program> _factory = new WebApplicationFactory<Program>();
@@ -23,20 +22,10 @@ namespace GALREVAN.SearchService.Client.Tests
         {
             _factory.UseKestrel(0);
             _factory.StartServer();
-            IConfiguration configuration = new ConfigurationBuilder()
-                .AddInMemoryCollection(new Dictionary<string, string?>
-                {
-                    ["SearchServiceSettings:ServiceBaseUrl"] = _factory.ClientOptions.BaseAddress.ToString()
-                })
-                .Build();
-            Client = new ServiceCollection().RegisterSearchServiceComponents(configuration)
-                .BuildServiceProvider().GetRequiredService<ISearchClient>();
+            Client = SearchClientSetup.Create(_factory.ClientOptions.BaseAddress.ToString());
         }
 
-        public void Dispose()
-        {
-            _factory.Dispose();
-        }
+        public void Dispose() => _factory.Dispose();
     }
 
     public class SearchClientTests : IClassFixture<SearchServiceFixture>
@@ -48,14 +37,17 @@ namespace GALREVAN.SearchService.Client.Tests
             _client = fixture.Client;
         }
 
-        private static SearchDocumentRequestModel Document(string id, string objectType, string title)
-        {
-            return new SearchDocumentRequestModel { Id = id, ObjectType = objectType, Title = title };
-        }
+        private static SearchDocumentRequestModel Document(string id, string objectType, string title) =>
+            new SearchDocumentRequestModel { Id = id, ObjectType = objectType, Title = title };
 
-        private static string[] Ids(Pagination<SearchDocumentRequestModel> page)
+        private static string[] Ids(Pagination<SearchDocumentRequestModel> page) => page.Items.Select(document => document.Id).ToArray();
+
+        [Fact]
+        public void KeywordIsTheJsonConditionsFieldValuesElseTheTextWithoutHtml()
         {
-            return page.Items.Select(document => document.Id).ToArray();
+            string Keyword(string metadata) => new NoteService(_client).BuildSearchDocument(new Note { Metadata = metadata }).SearchKeyword;
+            Assert.Equal(" red large", Keyword("[{\"fieldValues\":\"red\"},{\"fieldValues\":\" \"},{\"field\":\"size\"},{\"fieldValues\":\"large\"}]"));
+            Assert.Equal("Hello world", Keyword("<p>Hello <b>world</b></p>"));
         }
 
         [Fact]
@@ -71,7 +63,7 @@ namespace GALREVAN.SearchService.Client.Tests
         public async Task IndexManyReturnsTheIdsAndANullKeywordSearchPagesAllOfTheType()
         {
             Response response = await _client.IndexManyAsync(new[] { Document("page-1", "Page", "First"), Document("page-2", "Page", "Second") });
-            Assert.Equal(new List<string> { "page-1", "page-2" }, ((ResponseObject<List<string>>)response).Data);
+            Assert.Equal(new[] { "page-1", "page-2" }, ((ResponseObject<List<string>>)response).Data);
             Pagination<SearchDocumentRequestModel> page = await _client.SearchAsync(null!, "Page", 1, 2);
             Assert.Equal(new[] { "page-2" }, Ids(page));
             Assert.Equal(2, page.TotalItems);

@@ -1,8 +1,24 @@
+using System.Collections.Generic;
 using System.Threading.Tasks;
 using GALREVAN.SearchService.Apis.Models;
+using Microsoft.Extensions.Configuration;
+using Microsoft.Extensions.DependencyInjection;
 
-namespace GALREVAN.SearchService.Client.Tests
+namespace GALREVAN.SearchService.Client.Example
 {
+    // How a calling service sets up the client and makes its own records searchable; the tests use it too.
+    public static class SearchClientSetup
+    {
+        public static ISearchClient Create(string serviceBaseUrl)
+        {
+            IConfiguration configuration = new ConfigurationBuilder()
+                .AddInMemoryCollection(new Dictionary<string, string?> { ["SearchServiceSettings:ServiceBaseUrl"] = serviceBaseUrl })
+                .Build();
+            return new ServiceCollection().RegisterSearchServiceComponents(configuration)
+                .BuildServiceProvider().GetRequiredService<ISearchClient>();
+        }
+    }
+
     public class Note
     {
         public string Id { get; set; } = string.Empty;
@@ -10,7 +26,6 @@ namespace GALREVAN.SearchService.Client.Tests
         public string Metadata { get; set; } = string.Empty;
     }
 
-    // A caller's searchable service, written as a calling service writes one.
     public class NoteService : SearchableServiceBase<Note>
     {
         public NoteService(ISearchClient searchClient) : base(searchClient, "Note")
