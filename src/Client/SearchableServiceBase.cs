@@ -39,7 +39,7 @@ namespace GALREVAN.SearchService.Client
                 var conditionCollection = JsonSerializer.Deserialize<List<object>>(metaContent);
                 foreach (var condition in conditionCollection)
                 {
-                    JsonElement element = (JsonElement)(dynamic)condition;
+                    JsonElement element = (JsonElement)condition;
                     try
                     {
                         var fieldValues = element.GetProperty("fieldValues").ToString();
