@@ -21,26 +21,26 @@ namespace GALREVAN.SearchService.Client
 
         public virtual async Task<Response> IndexAsync(SearchDocumentRequestModel document)
         {
-            var _path = $"{_searchServiceSettings.ServiceBaseUrl}api/v1/index";
+            var path = $"{_searchServiceSettings.ServiceBaseUrl}api/v1/index";
             var httpContent = new StringContent(JsonConvert.SerializeObject(document), Encoding.UTF8, "application/json");
-            var response = await Client.PostAsync(_path, httpContent);
+            var response = await Client.PostAsync(path, httpContent);
             var content = await response.Content.ReadAsStringAsync();
             return JsonConvert.DeserializeObject<ResponseObject<string>>(content);
         }
 
         public virtual async Task<Response> IndexManyAsync(IList<SearchDocumentRequestModel> documents)
         {
-            var _path = $"{_searchServiceSettings.ServiceBaseUrl}api/v1/index/many";
+            var path = $"{_searchServiceSettings.ServiceBaseUrl}api/v1/index/many";
             var httpContent = new StringContent(JsonConvert.SerializeObject(documents), Encoding.UTF8, "application/json");
-            var response = await Client.PostAsync(_path, httpContent);
+            var response = await Client.PostAsync(path, httpContent);
             var content = await response.Content.ReadAsStringAsync();
             return JsonConvert.DeserializeObject<ResponseObject<List<string>>>(content);
         }
 
         public virtual async Task<Response> DeleteAsync(string key)
         {
-            var _path = $"{_searchServiceSettings.ServiceBaseUrl}api/v1/index/{key}";
-            var response = await Client.DeleteAsync(_path);
+            var path = $"{_searchServiceSettings.ServiceBaseUrl}api/v1/index/{key}";
+            var response = await Client.DeleteAsync(path);
             var content = await response.Content.ReadAsStringAsync();
             return JsonConvert.DeserializeObject<ResponseObject<string>>(content);
         }
@@ -54,8 +54,8 @@ namespace GALREVAN.SearchService.Client
         {
             var escapedKeyword = Uri.EscapeDataString(keyword ?? string.Empty);
             var escapedObjectType = Uri.EscapeDataString(objectType ?? string.Empty);
-            var _path = $"{_searchServiceSettings.ServiceBaseUrl}api/v1/search/filter?keyword={escapedKeyword}&objectType={escapedObjectType}&pageSize={pageSize}&currentPage={currentPage}";
-            var response = await Client.GetAsync(_path);
+            var path = $"{_searchServiceSettings.ServiceBaseUrl}api/v1/search/filter?keyword={escapedKeyword}&objectType={escapedObjectType}&pageSize={pageSize}&currentPage={currentPage}";
+            var response = await Client.GetAsync(path);
             var content = await response.Content.ReadAsStringAsync();
             return JsonConvert.DeserializeObject<Pagination<SearchDocumentRequestModel>>(content);
         }
